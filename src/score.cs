@@ -1,0 +1,18 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+using System.Xml.Serialization;
+using Microsoft.Xna.Framework.Storage;
+
+namespace Office_Affairs
+{
+    public class score
+    {
+        public string Name;
+        public int Score1, Score2;
+    }
+}
