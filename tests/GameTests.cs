@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Microsoft.Xna.Framework.Storage;
+using Office_Affairs;
+using Xunit;
+
+public class GameTests
+{
+    static Game1 Start(string folder, string input)
+    {
+        StorageDevice.Folder = folder;
+        Console.SetIn(new StringReader(input));
+        Game1 game = new Game1();
+        game.RunOneFrame();
+        Assert.Equal(state.Splash, game.State);
+        game.State = state.SDG;
+        for (int i = 0; i < 300 && game.State != state.Title; i++) game.RunOneFrame();
+        return game;
+    }
+
+    [Fact]
+    public void Starts_on_the_splash_screen_and_plays_without_a_storage_device()
+    {
+        Game1 game = Start(Path.GetTempFileName(), "1");
+        Assert.True(game.Error.No_Load && !game.Highscore.Active);
+        Assert.True(Start(Path.GetTempFileName() + "d", "").Highscore.Active);
+    }
+}
