@@ -24,6 +24,14 @@ namespace Office_Affairs
         public error Error = new error();
         public highscore Highscore = new highscore(false);
         section Menu = new section { Choice_A = "A - Play", To_Option_A = (int)state.Play, Choice_B = "Y - High Scores", To_Option_B = (int)state.Highscores };
+        public man Man;
+        CameraController Camera;
+        CrowdFlow Crowd;
+        public score Score;
+        building[] Buildings;
+        public List<scrap> Scraps;
+        List<trail> Trails;
+        public List<text> Texts;
 
         public Game1()
         {
@@ -40,6 +48,8 @@ namespace Office_Affairs
 
         bool Pressed(Buttons button, Keys key) => Pad.IsButtonDown(button) && Old_Pad.IsButtonUp(button) || Key.IsKeyDown(key) && Old_Key.IsKeyUp(key);
 
+        int Down(Buttons button, Keys key) => Pad.IsButtonDown(button) || Key.IsKeyDown(key) ? 1 : 0;
+
         protected override void Update(GameTime gameTime)
         {
             Old_Pad = Pad;
@@ -49,9 +59,10 @@ namespace Office_Affairs
             if (State == state.Splash && Pressed(Buttons.Start, Keys.Enter)) State = state.SDG;
             else if (State == state.SDG) Update_SDG();
             else if (State == state.Load) Update_Load();
-            else if (State == state.Title && Pressed(Buttons.A, Keys.Enter)) State = (state)Menu.To_Option_A;
+            else if (State == state.Title && Pressed(Buttons.A, Keys.Enter)) New_Round();
             else if (State == state.Title && Pressed(Buttons.Y, Keys.H)) State = (state)Menu.To_Option_B;
             else if (State == state.Title && Pressed(Buttons.Back, Keys.Escape)) Exit();
+            else if (State == state.Play) Update_Play();
         }
 
         void Update_SDG()
@@ -87,11 +98,95 @@ namespace Office_Affairs
             State = state.Title;
         }
 
+        public void New_Round()
+        {
+            Man = new man { Colour = MyMath.Color_Pastel() };
+            Camera = new CameraController();
+            Crowd = new CrowdFlow();
+            Score = new score();
+            Texture2D image = Content.Load<Texture2D>("building");
+            Buildings = new building[] { new building { Image = image }, new building { Image = image, Y = 720 } };
+            Scraps = new List<scrap>();
+            Trails = new List<trail>();
+            Texts = new List<text>();
+            State = (state)Menu.To_Option_A;
+        }
+
+        void Spawn(ref int counter, scrap_type type, float radius, int min, int max)
+        {
+            if (--counter > 0) return;
+            Scraps.Add(new scrap(Content.Load<Texture2D>(type.ToString()), new SpawnPoint().Position, MyMath.Lerp(3, 8), radius, type));
+            counter = MyMath.GetRandomInteger(min, max);
+        }
+
+        public void Update_Play()
+        {
+            Man.Position = Vector2.Clamp(Man.Position + new Vector2(Down(Buttons.DPadRight, Keys.Right) - Down(Buttons.DPadLeft, Keys.Left), Down(Buttons.DPadDown, Keys.Down) - Down(Buttons.DPadUp, Keys.Up)) * Camera.Speed_Dpad + Pad.ThumbSticks.Left * new Vector2(1, -1) * Camera.Speed_LS, new Vector2(75), new Vector2(1205, 645));
+            Man.Boundry.Center = new Vector3(Man.Position, 0);
+            Man.Trans = Man.Hit > 0 && --Man.Hit % 10 < 5 ? 100 : 255;
+
+            foreach (building building in Buildings)
+            {
+                if ((building.Y -= 4) > -720) continue;
+                building.Y += 1440;
+                Score.Score2++;
+            }
+
+            Spawn(ref Crowd.Small_Counter, scrap_type.Small, 25, 20, 60);
+            Spawn(ref Crowd.Girl_Counter, scrap_type.Girl, 40, 90, 180);
+            Spawn(ref Crowd.Large_Counter, scrap_type.Large, 60, 150, 300);
+
+            foreach (scrap scrap in Scraps)
+            {
+                scrap.Position.Y -= scrap.Speed;
+                scrap.Rotation = MyMath.WrapAngle360(scrap.Rotation + (scrap.Rot_Right ? scrap.Rot_Speed : -scrap.Rot_Speed));
+                scrap.Boundry.Center = new Vector3(scrap.Position, 0);
+                scrap.Hit = scrap.Boundry.Intersects(Man.Boundry);
+                if (scrap.Hit && scrap.Type == scrap_type.Girl) Texts.Add(new text("Affair " + ++Score.Score1));
+                else if (scrap.Hit && Man.Hit <= 0)
+                {
+                    Man.Life -= scrap.Type == scrap_type.Small ? 0.1f : 0.25f;
+                    Man.Hit = Man.Hit_Max;
+                }
+            }
+            Scraps.RemoveAll(scrap => scrap.Hit || scrap.Position.Y < -scrap.Boundry.Radius);
+
+            foreach (trail trail in Trails)
+            {
+                trail.Life--;
+                trail.Position.Y -= 4;
+            }
+            Trails.RemoveAll(trail => trail.Life <= 0);
+            Trails.Add(new trail(Content.Load<Texture2D>("trail"), Man.Position));
+
+            foreach (text text in Texts) text.Active = (text.Y -= 3) > -Font.LineSpacing;
+            Texts.RemoveAll(text => !text.Active);
+
+            if (Man.Life > 0) return;
+            Highscore.New = Beats(Score, Highscore.Score[9]);
+            Highscore.Entered = false;
+            Highscore.Keyboard_Result = null;
+            State = state.Highscores;
+        }
+
+        static bool Beats(score a, score b) => a.Score1 > b.Score1 || a.Score1 == b.Score1 && a.Score2 > b.Score2;
+
+        void Draw_Centred(Texture2D image, Vector2 position, float angle, Color colour) => spriteBatch.Draw(image, position, null, colour, angle, image.Bounds.Center.ToVector2(), 1, SpriteEffects.None, 0);
+
         protected override void Draw(GameTime gameTime)
         {
             GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
             string words = "Office Affairs\n\n" + (State == state.Title ? Menu.Choice_A + "\n" + Menu.Choice_B : "Press Start");
+            if (State == state.Play)
+            {
+                foreach (building building in Buildings) spriteBatch.Draw(building.Image, new Vector2(0, building.Y), Color.White);
+                foreach (trail trail in Trails) Draw_Centred(trail.Image, trail.Position, 0, Man.Colour * (trail.Life / trail.Life_Max));
+                foreach (scrap scrap in Scraps) Draw_Centred(scrap.Image, scrap.Position, MathHelper.ToRadians(scrap.Rotation), Color.White);
+                Draw_Centred(Content.Load<Texture2D>("man"), Man.Position, 0, Man.Colour * (Man.Trans / 255f));
+                foreach (text text in Texts) spriteBatch.DrawString(Font, text.Word, new Vector2(900, text.Y), Color.White);
+                words = $"Life {Math.Round(Man.Life * 100)}%   Affairs {Score.Score1}   Floors {Score.Score2}";
+            }
             spriteBatch.DrawString(Font, words, new Vector2(40, 40), Color.White);
             spriteBatch.End();
         }

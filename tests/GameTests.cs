@@ -25,4 +25,17 @@ public class GameTests
         Assert.True(game.Error.No_Load && !game.Highscore.Active);
         Assert.True(Start(Path.GetTempFileName() + "d", "").Highscore.Active);
     }
+
+    [Fact]
+    public void Scraps_hurt_once_and_girls_count()
+    {
+        Game1 game = Start(Path.GetTempFileName(), "1");
+        game.New_Round();
+        foreach (scrap_type type in new[] { scrap_type.Large, scrap_type.Large, scrap_type.Girl })
+        {
+            game.Scraps.Add(new scrap(null, game.Man.Position, 0, 50, type));
+            game.Update_Play();
+        }
+        Assert.True(game.Man.Life == 0.75f && game.Score.Score1 == 1 && game.Texts.Count == 1);
+    }
 }
