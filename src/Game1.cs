@@ -63,6 +63,7 @@ namespace Office_Affairs
             else if (State == state.Title && Pressed(Buttons.Y, Keys.H)) State = (state)Menu.To_Option_B;
             else if (State == state.Title && Pressed(Buttons.Back, Keys.Escape)) Exit();
             else if (State == state.Play) Update_Play();
+            else if (State == state.Highscores) Update_Highscores();
         }
 
         void Update_SDG()
@@ -171,6 +172,27 @@ namespace Office_Affairs
 
         static bool Beats(score a, score b) => a.Score1 > b.Score1 || a.Score1 == b.Score1 && a.Score2 > b.Score2;
 
+        void Update_Highscores()
+        {
+            if (Highscore.New && !Highscore.Entered)
+            {
+                Highscore.Keyboard_Result ??= Guide.BeginShowKeyboardInput(Player, "High score", "Your name", "", null, null);
+                if (!Highscore.Keyboard_Result.IsCompleted) return;
+                Score.Name = Guide.EndShowKeyboardInput(Highscore.Keyboard_Result);
+                if (string.IsNullOrEmpty(Score.Name)) Score.Name = "Player";
+                int rank = 9;
+                while (rank > 0 && Beats(Score, Highscore.Score[rank - 1])) Highscore.Score[rank] = Highscore.Score[--rank];
+                Highscore.Score[rank] = Score;
+                Highscore.Entered = true;
+                if (Highscore.Active)
+                    using (StorageContainer container = Open_Container())
+                    using (Stream stream = container.OpenFile("highscores.xml", FileMode.Create))
+                        new XmlSerializer(typeof(score[])).Serialize(stream, Highscore.Score);
+            }
+            for (int i = 0; i < 10; i++) Highscore.Display[i] = $"{i + 1}. {Highscore.Score[i].Name}   {Highscore.Score[i].Score1} affairs   {Highscore.Score[i].Score2} floors";
+            if (Pressed(Buttons.B, Keys.Escape)) State = state.Title;
+        }
+
         void Draw_Centred(Texture2D image, Vector2 position, float angle, Color colour) => spriteBatch.Draw(image, position, null, colour, angle, image.Bounds.Center.ToVector2(), 1, SpriteEffects.None, 0);
 
         protected override void Draw(GameTime gameTime)
@@ -178,6 +200,7 @@ namespace Office_Affairs
             GraphicsDevice.Clear(Color.Black);
             spriteBatch.Begin();
             string words = "Office Affairs\n\n" + (State == state.Title ? Menu.Choice_A + "\n" + Menu.Choice_B : "Press Start");
+            if (State == state.Highscores) words = string.Join("\n", Highscore.Display);
             if (State == state.Play)
             {
                 foreach (building building in Buildings) spriteBatch.Draw(building.Image, new Vector2(0, building.Y), Color.White);

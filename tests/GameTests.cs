@@ -23,7 +23,6 @@ public class GameTests
     {
         Game1 game = Start(Path.GetTempFileName(), "1");
         Assert.True(game.Error.No_Load && !game.Highscore.Active);
-        Assert.True(Start(Path.GetTempFileName() + "d", "").Highscore.Active);
     }
 
     [Fact]
@@ -37,5 +36,22 @@ public class GameTests
             game.Update_Play();
         }
         Assert.True(game.Man.Life == 0.75f && game.Score.Score1 == 1 && game.Texts.Count == 1);
+    }
+
+    [Fact]
+    public void High_scores_are_named_ranked_saved_and_read_back()
+    {
+        string folder = Path.GetTempFileName() + "d";
+        Game1 game = Start(folder, "Ann\n\n");
+        for (int affairs = 1; affairs < 3; affairs++)
+        {
+            game.New_Round();
+            game.Score.Score1 = affairs;
+            game.Man.Life = 0;
+            game.Update_Play();
+            for (int i = 0; i < 300 && !game.Highscore.Entered; i++) game.RunOneFrame();
+        }
+        score[] table = Start(folder, "").Highscore.Score;
+        Assert.Equal("Player Ann", table[0].Name + " " + table[1].Name);
     }
 }
