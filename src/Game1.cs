@@ -16,7 +16,7 @@ namespace Office_Affairs
         SpriteFont Font;
 
         public state State = state.Splash;
-        PlayerIndex Player;
+        PlayerIndex Player = PlayerIndex.One;
         GamePadState Pad, Old_Pad;
         KeyboardState Key, Old_Key;
         IAsyncResult Device_Result;
