@@ -61,12 +61,12 @@ namespace Office_Affairs
 
         public static Color Color_Pastel()
         {
-            return new Color((byte)randomize.Next(128, 256), (byte)randomize.Next(128, 256), (byte)randomize.Next(128, 256));
+            return new Color(randomize.Next(128, 256), randomize.Next(128, 256), randomize.Next(128, 256));
         }
 
         public static Color Color_All()
         {
-            return new Color((byte)randomize.Next(0, 256), (byte)randomize.Next(0, 256), (byte)randomize.Next(0, 256));
+            return new Color(randomize.Next(0, 256), randomize.Next(0, 256), randomize.Next(0, 256));
         }
     }
 }
